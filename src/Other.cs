@@ -1,0 +1,100 @@
+using UnityEngine;
+
+/// <summary>
+/// Used in the editor, on unsupported platforms, or whenever a debug type is set; logs each call
+/// and fakes the result from SDK.Instance.type.
+/// </summary>
+internal sealed class Other : ISDK
+{
+    public void CallPay(string param, SdkCallBack sdkCallBack, string defaultActionParam)
+    {
+        Debug.LogWarningFormat("call method=CallPay,param={0}", param);
+        // Only successAction is checked for null, so the fail branch calls failAction directly.
+        if (sdkCallBack != null && sdkCallBack.successAction != null)
+        {
+            // With type none neither action is invoked and the caller gets no reply.
+            if (SDK.Instance.type == SDK.Type.suc)
+            {
+                // The result is delivered synchronously, before this method returns, unlike on the
+                // native platforms.
+                sdkCallBack.successAction(defaultActionParam);
+            }
+            else if (SDK.Instance.type == SDK.Type.fail)
+            {
+                sdkCallBack.failAction(defaultActionParam);
+            }
+        }
+    }
+
+    public void ExitApp()
+    {
+        Debug.LogWarning("call method=ExitApp");
+        // In the editor Application.Quit has no effect, so only the log line shows.
+        Application.Quit();
+    }
+
+    public void Init(SdkCallBack sdkCallBack, string defaultActionParam)
+    {
+        Debug.LogWarning("call method=Init");
+        if (sdkCallBack != null && sdkCallBack.successAction != null)
+        {
+            if (SDK.Instance.type == SDK.Type.suc)
+            {
+                sdkCallBack.successAction(defaultActionParam);
+            }
+            else if (SDK.Instance.type == SDK.Type.fail)
+            {
+                sdkCallBack.failAction(defaultActionParam);
+            }
+        }
+    }
+
+    public void Login(SdkCallBack sdkCallBack, string defaultActionParam)
+    {
+        Debug.LogWarning("call method=Login");
+        if (sdkCallBack != null && sdkCallBack.successAction != null)
+        {
+            if (SDK.Instance.type == SDK.Type.suc)
+            {
+                sdkCallBack.successAction(defaultActionParam);
+            }
+            else if (SDK.Instance.type == SDK.Type.fail)
+            {
+                sdkCallBack.failAction(defaultActionParam);
+            }
+        }
+    }
+
+    public void Logout(SdkCallBack sdkCallBack, string defaultActionParam)
+    {
+
+        Debug.LogWarning("call method=Logout");
+        if (sdkCallBack != null && sdkCallBack.successAction != null)
+        {
+            if (SDK.Instance.type == SDK.Type.suc)
+            {
+                sdkCallBack.successAction(defaultActionParam);
+            }
+            else if (SDK.Instance.type == SDK.Type.fail)
+            {
+                sdkCallBack.failAction(defaultActionParam);
+            }
+        }
+    }
+
+    public void U3dToSdk(int cmd, object data, SdkCallBack sdkCallBack, string defaultActionParam)
+    {
+        Debug.LogWarningFormat("call method=U3dToSdk,cmd={0},data={1}", cmd, data);
+        if (sdkCallBack != null && sdkCallBack.successAction != null)
+        {
+            if (SDK.Instance.type == SDK.Type.suc)
+            {
+                sdkCallBack.successAction(defaultActionParam);
+            }
+            else if (SDK.Instance.type == SDK.Type.fail)
+            {
+                sdkCallBack.failAction(defaultActionParam);
+            }
+        }
+    }
+}
