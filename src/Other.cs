@@ -9,19 +9,18 @@ internal sealed class Other : ISDK
     public void CallPay(string param, SdkCallBack sdkCallBack, string defaultActionParam)
     {
         Debug.LogWarningFormat("call method=CallPay,param={0}", param);
-        // Only successAction is checked for null, so the fail branch calls failAction directly.
-        if (sdkCallBack != null && sdkCallBack.successAction != null)
+        if (sdkCallBack != null)
         {
             // With type none neither action is invoked and the caller gets no reply.
             if (SDK.Instance.type == SDK.Type.suc)
             {
                 // The result is delivered synchronously, before this method returns, unlike on the
                 // native platforms.
-                sdkCallBack.successAction(defaultActionParam);
+                sdkCallBack.successAction?.Invoke(defaultActionParam);
             }
             else if (SDK.Instance.type == SDK.Type.fail)
             {
-                sdkCallBack.failAction(defaultActionParam);
+                sdkCallBack.failAction?.Invoke(defaultActionParam);
             }
         }
     }
@@ -36,15 +35,15 @@ internal sealed class Other : ISDK
     public void Init(SdkCallBack sdkCallBack, string defaultActionParam)
     {
         Debug.LogWarning("call method=Init");
-        if (sdkCallBack != null && sdkCallBack.successAction != null)
+        if (sdkCallBack != null)
         {
             if (SDK.Instance.type == SDK.Type.suc)
             {
-                sdkCallBack.successAction(defaultActionParam);
+                sdkCallBack.successAction?.Invoke(defaultActionParam);
             }
             else if (SDK.Instance.type == SDK.Type.fail)
             {
-                sdkCallBack.failAction(defaultActionParam);
+                sdkCallBack.failAction?.Invoke(defaultActionParam);
             }
         }
     }
@@ -52,15 +51,15 @@ internal sealed class Other : ISDK
     public void Login(SdkCallBack sdkCallBack, string defaultActionParam)
     {
         Debug.LogWarning("call method=Login");
-        if (sdkCallBack != null && sdkCallBack.successAction != null)
+        if (sdkCallBack != null)
         {
             if (SDK.Instance.type == SDK.Type.suc)
             {
-                sdkCallBack.successAction(defaultActionParam);
+                sdkCallBack.successAction?.Invoke(defaultActionParam);
             }
             else if (SDK.Instance.type == SDK.Type.fail)
             {
-                sdkCallBack.failAction(defaultActionParam);
+                sdkCallBack.failAction?.Invoke(defaultActionParam);
             }
         }
     }
@@ -69,15 +68,15 @@ internal sealed class Other : ISDK
     {
 
         Debug.LogWarning("call method=Logout");
-        if (sdkCallBack != null && sdkCallBack.successAction != null)
+        if (sdkCallBack != null)
         {
             if (SDK.Instance.type == SDK.Type.suc)
             {
-                sdkCallBack.successAction(defaultActionParam);
+                sdkCallBack.successAction?.Invoke(defaultActionParam);
             }
             else if (SDK.Instance.type == SDK.Type.fail)
             {
-                sdkCallBack.failAction(defaultActionParam);
+                sdkCallBack.failAction?.Invoke(defaultActionParam);
             }
         }
     }
@@ -85,15 +84,15 @@ internal sealed class Other : ISDK
     public void U3dToSdk(int cmd, object data, SdkCallBack sdkCallBack, string defaultActionParam)
     {
         Debug.LogWarningFormat("call method=U3dToSdk,cmd={0},data={1}", cmd, data);
-        if (sdkCallBack != null && sdkCallBack.successAction != null)
+        if (sdkCallBack != null)
         {
             if (SDK.Instance.type == SDK.Type.suc)
             {
-                sdkCallBack.successAction(defaultActionParam);
+                sdkCallBack.successAction?.Invoke(defaultActionParam);
             }
             else if (SDK.Instance.type == SDK.Type.fail)
             {
-                sdkCallBack.failAction(defaultActionParam);
+                sdkCallBack.failAction?.Invoke(defaultActionParam);
             }
         }
     }
