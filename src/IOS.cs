@@ -13,10 +13,10 @@ internal sealed class IOS : ISDK
     internal delegate void OnFail(string key, string param);
     /// <summary>
     /// Static because the native side calls back through static functions; shared between all
-    /// callers and guarded by obj.
+    /// callers and guarded by callBackLock.
     /// </summary>
     private static readonly Dictionary<string, SdkCallBack> callBack = new Dictionary<string, SdkCallBack>();
-    private static object obj = new object();
+    private static object callBackLock = new object();
     [DllImport("__Internal")]
     private static extern void lynInit(string key, OnSuccess os, OnFail of);
     [DllImport("__Internal")]
@@ -36,7 +36,7 @@ internal sealed class IOS : ISDK
     [AOT.MonoPInvokeCallback(typeof(OnSuccess))]
     private static void onSuccess(string key, string param)
     {
-        lock (obj)
+        lock (callBackLock)
         {
             // Unknown keys, including a second reply for a key already handled, are ignored.
             if (callBack.ContainsKey(key))
@@ -55,7 +55,7 @@ internal sealed class IOS : ISDK
     [AOT.MonoPInvokeCallback(typeof(OnFail))]
     private static void onFail(string key, string param)
     {
-        lock (obj)
+        lock (callBackLock)
         {
             if (callBack.ContainsKey(key))
             {
@@ -68,7 +68,7 @@ internal sealed class IOS : ISDK
 
     private string AddCallBack(string key, SdkCallBack scb)
     {
-        lock (obj)
+        lock (callBackLock)
         {
             // The GUID suffix makes concurrent calls of the same kind distinct, e.g. "Login_"
             // followed by a GUID string.
